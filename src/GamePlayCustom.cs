@@ -72,6 +72,7 @@ public class GamePlayCustom : MonoBehaviour {
 			
 			if (hit.collider.gameObject == MainMenuButton) {
 				Debug.Log("paused");
+				Time.timeScale=1;
 				Application.LoadLevel("Level Selection Scene");
 			}
 			
@@ -79,6 +80,7 @@ public class GamePlayCustom : MonoBehaviour {
 				Debug.Log("paused");
 				// Reloading the current scene resets timeSinceLevelLoad, so the clock starts again
 				// from 0.
+				Time.timeScale=1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (hit.collider.gameObject == ResumeButton) {
@@ -94,6 +96,7 @@ public class GamePlayCustom : MonoBehaviour {
 			if (hit.collider.gameObject == NextButton) {
 				
 				// Assumes the next level is the next scene index in the build.
+				Time.timeScale=1;
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}
 		}			

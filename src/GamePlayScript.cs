@@ -156,7 +156,7 @@ public class GamePlayScript : MonoBehaviour {
 		
 		
 		
-		String selectedcar = PlayerPrefs.GetString("selected_car");
+		String selectedcar = PlayerPrefs.GetString("selected_car", "car1");
 		
 		
 		activeCar=PlayerPrefs.GetString("selected_car");
