@@ -55,6 +55,7 @@ public static class Scenes
 		menu.sound_touch = Clip<AudioClip>("Sounds/click");
 		menu.skin_mainmenu_music = Clip<GUISkin>("GUISkins/Main Menu/Music");
 		menu.skin_mainmenu_sound = Clip<GUISkin>("GUISkins/Main Menu/Sound");
+		Make("FadeText", 0, 12).AddComponent<MainmenuFadeText>();
 		menu.PlayButton = Button("PlayButton", 0, 5);
 		menu.FeedbackButton = Button("FeedbackButton", -30, -15);
 		menu.Leaderboard = Button("Leaderboard", -20, -15);

@@ -178,7 +178,7 @@ public class GamePlayScript : MonoBehaviour {
 		GameObject[] players = GameObject.FindGameObjectsWithTag("Cars");
 		
 		
-		// Keeps only the car whose name matches the saved selection and turns off every other car
+		// Keeps only the car whose name matches the saved selection (car1 when none is saved) and turns off every other car
 		// tagged "Cars". If no name matches, selectedCar stays null and the next line fails.
 		foreach(GameObject player in players) {
 			

@@ -23,7 +23,10 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void MenuMusicTurnsOffAndOn()
+	public void MenuMusicTurnsOffAndOn() => MusicTurnsOffAndOn();
+
+	/// <summary>The sound button clears the music's clip and shows sound2, then puts it back playing with sound1.</summary>
+	static void MusicTurnsOffAndOn()
 	{
 		Do("tap soundButton");
 		Assert.Null(Music.clip);
@@ -255,12 +258,7 @@ public class JobTests : GameTest
 	public void LevelMusicTurnsOffAndOn()
 	{
 		Open(4);
-		Do("tap soundButton");
-		Assert.Null(Music.clip);
-		Assert.Equal("Main Menu/sound2", Find("soundButton").GetComponent<SpriteRenderer>().sprite.name);
-		Do("tap soundButton");
-		Assert.True(Music.isPlaying);
-		Assert.Equal("Main Menu/sound1", Find("soundButton").GetComponent<SpriteRenderer>().sprite.name);
+		MusicTurnsOffAndOn();
 	}
 
 	[Fact]

@@ -56,7 +56,7 @@ public class RuleTests : GameTest
 	public void OnlyTheFurthestLevelUnlocksAnother()
 	{
 		PlayerPrefs.SetInt("levels", 3);
-		Open(4);
+		Open(5);
 		Do("send Main Camera SetGameOverWithCrash 1");
 		Assert.Equal(3, Pref("levels"));
 		Open(6);
