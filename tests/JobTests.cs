@@ -180,6 +180,7 @@ public class JobTests : GameTest
 		Assert.Equal("yes", PlayerPrefs.GetString("UnlockTenPassengerMode"));
 		Assert.True(Shown("GameOver"));
 		Assert.Equal(2, Pref("levels"));
+		Assert.Equal(1, Time.timeScale);
 		Do("wait 1.1");
 		Assert.Equal(0, Time.timeScale);
 	}
