@@ -36,7 +36,7 @@ public static class Scenes
 		return button;
 	}
 
-	static T Clip<T>(string path) where T : Object => Resources.Load<T>(path);
+	static T Asset<T>(string path) where T : Object => Resources.Load<T>(path);
 
 	static GameObject Camera(string name, string tag = "Untagged")
 	{
@@ -48,13 +48,13 @@ public static class Scenes
 	static void MainMenu()
 	{
 		var camera = Camera("Main Camera", "MainCamera");
-		camera.AddComponent<AudioSource>().clip = Clip<AudioClip>("Sounds/menu");
+		camera.AddComponent<AudioSource>().clip = Asset<AudioClip>("Sounds/menu");
 		var menu = camera.AddComponent<MainMenuSceneScript>();
 		camera.AddComponent<Mybutton>();
-		menu.Menubackground = Clip<AudioClip>("Sounds/menu");
-		menu.sound_touch = Clip<AudioClip>("Sounds/click");
-		menu.skin_mainmenu_music = Clip<GUISkin>("GUISkins/Main Menu/Music");
-		menu.skin_mainmenu_sound = Clip<GUISkin>("GUISkins/Main Menu/Sound");
+		menu.Menubackground = Asset<AudioClip>("Sounds/menu");
+		menu.sound_touch = Asset<AudioClip>("Sounds/click");
+		menu.skin_mainmenu_music = Asset<GUISkin>("GUISkins/Main Menu/Music");
+		menu.skin_mainmenu_sound = Asset<GUISkin>("GUISkins/Main Menu/Sound");
 		Make("FadeText", 0, 12).AddComponent<MainmenuFadeText>();
 		menu.PlayButton = Button("PlayButton", 0, 5);
 		menu.FeedbackButton = Button("FeedbackButton", -30, -15);
@@ -64,7 +64,7 @@ public static class Scenes
 		menu.rateus = Button("rateus", 10, -15);
 		menu.settings = Button("settings", 20, -15);
 		menu.soundButton = Button("soundButton", 30, -15);
-		menu.soundButton.AddComponent<SpriteRenderer>().sprite = Clip<Sprite>("Main Menu/sound1");
+		menu.soundButton.AddComponent<SpriteRenderer>().sprite = Asset<Sprite>("Main Menu/sound1");
 		menu.drivingstyle = Make("drivingstyle", 0, 0, -5, active: false);
 		menu.steering = Button("steering", -8, 0, -5, menu.drivingstyle);
 		menu.tilt = Button("tilt", 8, 0, -5, menu.drivingstyle);
@@ -78,7 +78,7 @@ public static class Scenes
 		var camera = Camera("Main Camera", "MainCamera");
 		camera.AddComponent<AudioSource>();
 		var selection = camera.AddComponent<LevelSelectionSceneScript>();
-		selection.sound_touch = Clip<AudioClip>("Sounds/click");
+		selection.sound_touch = Asset<AudioClip>("Sounds/click");
 		selection.Modes = Make("Modes", 0, 0, -5);
 		selection.CareerModeButton = Button("CareerModeButton", -15, 10, -5, selection.Modes);
 		selection.FreeMode = Button("FreeMode", 0, 10, -5, selection.Modes);
@@ -109,12 +109,12 @@ public static class Scenes
 		var light = Make("Directional light", 0, 0);
 		light.AddComponent<Light>();
 		light.AddComponent<Lightcontrol>();
-		play.backGroundmusic = Clip<AudioClip>("Sounds/level");
+		play.backGroundmusic = Asset<AudioClip>("Sounds/level");
 		play.pause_sprite = Button("PauseButton", 35, 20);
 		play.pause_sprite.AddComponent<SpriteRenderer>();
 		play.pause_sprite.AddComponent<MultiresolutionObject>();
 		play.soundButton = Button("soundButton", 35, 14);
-		play.soundButton.AddComponent<SpriteRenderer>().sprite = Clip<Sprite>("Main Menu/sound1");
+		play.soundButton.AddComponent<SpriteRenderer>().sprite = Asset<Sprite>("Main Menu/sound1");
 		play.timergui = Make("TimerBar", 25, 20);
 		play.timergui.AddComponent<MultiResGameObject>();
 		play.pausedalog = Make("PauseDialog", 0, 0, -5, active: false);
@@ -149,7 +149,7 @@ public static class Scenes
 		car.AddComponent<Rotation>();
 		var pickUp = car.AddComponent<Detection>();
 		var dropOff = car.AddComponent<Destination>();
-		pickUp.taxi_sound = Clip<AudioClip>("Sounds/taxi");
+		pickUp.taxi_sound = Asset<AudioClip>("Sounds/taxi");
 		pickUp.MainPivot = dropOff.MainPivot = Make("MainPivot", 0, -498, 0, car);
 		pickUp.PassengersInsideTheCar = dropOff.PassengersInsideTheCar = Make("PassengersInsideTheCar", 0, -500, 0, car);
 		pickUp.Passengers = new GameObject[2];
@@ -165,7 +165,7 @@ public static class Scenes
 		}
 		dropOff.MoneyIndication = Make("MoneyIndication", 0, 15, -5, active: false);
 		dropOff.MoneyIndication.AddComponent<AudioSource>();
-		dropOff.MoneyIndication.AddComponent<MoneyMove>().cashsound = Clip<AudioClip>("Sounds/cash");
+		dropOff.MoneyIndication.AddComponent<MoneyMove>().cashsound = Asset<AudioClip>("Sounds/cash");
 		return car;
 	}
 
@@ -181,7 +181,7 @@ public static class Scenes
 	static GameObject Walker(string name, float x, float z, GameObject parent)
 	{
 		var walker = Make(name, x, -500, z, parent);
-		walker.AddComponent<Animation>().AddClip(Clip<AnimationClip>("walking animation"), "walking animation");
+		walker.AddComponent<Animation>().AddClip(Asset<AnimationClip>("walking animation"), "walking animation");
 		return walker;
 	}
 

@@ -56,11 +56,11 @@ namespace UnityEngine
 		/// <summary>The key goes down in the next frame and up in the one after.</summary>
 		public static void Press(KeyCode key) => Input.keyDown = key;
 
-		public static Vector3 ScreenPoint(Vector3 world)
-		{
-			float unit = Screen.height / 48f;
-			return new Vector3(world.x * unit + Screen.width / 2f, world.y * unit + Screen.height / 2f, world.z + 1000);
-		}
+		/// <summary>Pixels a world unit in the one camera mapping: the screen is 48 units high.</summary>
+		internal static float Unit => Screen.height / 48f;
+
+		public static Vector3 ScreenPoint(Vector3 world) =>
+			new Vector3(world.x * Unit + Screen.width / 2f, world.y * Unit + Screen.height / 2f, world.z + 1000);
 
 		public static IEnumerable<GameObject> ActiveObjects() => objects.Where(o => o.activeInHierarchy);
 		internal static IEnumerable<T> Active<T>() => ActiveObjects().SelectMany(o => o.components.OfType<T>());

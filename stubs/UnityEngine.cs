@@ -190,8 +190,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 point)
 		{
-			float unit = Screen.height / 48f;
-			return new Ray(new Vector3((point.x - Screen.width / 2f) / unit, (point.y - Screen.height / 2f) / unit, -1000), Vector3.forward);
+			return new Ray(new Vector3((point.x - Screen.width / 2f) / Engine.Unit, (point.y - Screen.height / 2f) / Engine.Unit, -1000), Vector3.forward);
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position) => Engine.ScreenPoint(position);
