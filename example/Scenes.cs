@@ -141,7 +141,7 @@ public static class Scenes
 	/// The road below the screen: car1 at z 0 facing +z, so that its left is -x; two passenger
 	/// groups beside the road at z 50 and 250, and their ending points at z 150 and 350.
 	/// </summary>
-	static GameObject Road()
+	static void Road()
 	{
 		var car = Make("car1", 0, -500, 0, tag: "Cars");
 		car.AddComponent<Rigidbody>();
@@ -166,7 +166,6 @@ public static class Scenes
 		dropOff.MoneyIndication = Make("MoneyIndication", 0, 15, -5, active: false);
 		dropOff.MoneyIndication.AddComponent<AudioSource>();
 		dropOff.MoneyIndication.AddComponent<MoneyMove>().cashsound = Asset<AudioClip>("Sounds/cash");
-		return car;
 	}
 
 	/// <summary>A stop beside the road with its collider and four walkers.</summary>
@@ -201,7 +200,7 @@ public static class Scenes
 		play.ResumeButton = Button("Resume", -5, 0, -5, play.DialugeButtons);
 		play.MainMenuButton = Button("MainMenu", 5, 0, -5, play.DialugeButtons);
 		play.NextButton = Button("Next", 15, 0, -5, play.DialugeButtons);
-		play.selectedCar = Road();
+		play.selectedCar = Make("car1", 0, -500, 0, tag: "Cars");
 		var side = Make("Detectioncustom", 100, -490, -50).AddComponent<Detectioncustom>();
 		side.target = Make("DropZone", 100, -500, 0);
 		side.target.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);

@@ -235,6 +235,11 @@ public class MainMenuSceneScript : MonoBehaviour {
 			
 		 	}
 			
+			if(Mybutton.HitChecker(TopappsButton))
+			{
+				Topapps_ButtonClick();
+			}
+			
 			
 			if(Mybutton.HitChecker(Leaderboard))
 			{

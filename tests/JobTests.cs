@@ -99,6 +99,15 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
+	public void TopAppsOpensTheOfferWallOnAndroid()
+	{
+		Program.Start(android: true);
+		Do("tap TopappsButton");
+		Assert.True(Logged("Main Camera plays Sounds/click"));
+		Assert.True(Logged("LeadBoltWrapper.LoadOfferWall"));
+	}
+
+	[Fact]
 	public void LevelSelectionLocksFromTheFirstLockedLevel()
 	{
 		Open(1);
@@ -275,6 +284,7 @@ public class JobTests : GameTest
 		Assert.True(Shown("TimeUp") && Shown("Restart"));
 		Assert.False(Shown("Resume") || Shown("Next"));
 		Assert.Equal(0, Time.timeScale);
+		Assert.False(Logged("Error"));
 	}
 
 	[Fact]
