@@ -9,7 +9,7 @@ public static class AdNetworkID_Android
 	public const string PACKAGE_NAME = "com.example.game";
 	public const string EMAIL_VERSION = "1.0";
 	public const string EMAIL_ID = "feedback@example.com";
-	public const string MORE_APPS_URL = "com.example.moregames";
+	public const string MORE_APPS_URL = "market://details?id=com.example.moregames";
 
 	/// <summary>
 	/// Starts the ad services.

@@ -165,6 +165,9 @@ public class Destination : MonoBehaviour {
 
 
 							cam.GetComponent<GamePlayScript>().StopGameObjects(false);
+							ResetTheCamera ();
+							DeActivateThePassenger();
+							SetKinmatic = false;
 								Debug.Log ("rupees");
 								startime=false;
 							
@@ -362,7 +365,7 @@ public class Destination : MonoBehaviour {
 	
 	void ResetTheCamera()
 	{
-		MainPivot.transform.localRotation = Quaternion.Euler (0,-1*2,0);
+		MainPivot.transform.localRotation = Quaternion.Euler (0,-1*2.934833E-06f,0);
 	}
 	
 	/// <summary>

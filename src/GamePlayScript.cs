@@ -402,6 +402,8 @@ public class GamePlayScript : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("ad_flag", 2);
 			PlayerPrefs.Save();
+			Time.timeScale = 1;
+			Application.LoadLevel(0);
 		}
 		else
 		{
@@ -487,11 +489,11 @@ public class GamePlayScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The argument is ignored. Both true and false freeze time.
+	/// true freezes time; false lets it run again.
 	/// </summary>
 	public void StopGameObjects(bool stop)
 	{
-		Time.timeScale = 0;
+		Time.timeScale = stop ? 0 : 1;
 	}
 	
 	void RateUs_Button_Sure_OnClick()
@@ -730,7 +732,7 @@ public class GamePlayScript : MonoBehaviour {
 	void OnGUI()
 	{
 		GUI.skin = skin_font;
-		GUI.skin.label.fontSize = 50;
+		GUI.skin.label.fontSize = (int)Utils.getY(50);
 		// After the level ends, the rupee total is drawn in the middle of the screen. During play
 		// it appears beside the passenger count, and only while the font flag is on.
 		if (isGameOver) {
@@ -750,13 +752,13 @@ public class GamePlayScript : MonoBehaviour {
 		
 		GUI.depth=1;
 		// Each open confirmation dialog is drawn over a full-screen translucent texture.
-		if(exitDialog.isShown)
+		if(exitDialog!=null && exitDialog.isShown)
 		{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),bg_transparent);
 			exitDialog.OnGUI();
 		}
 		
-		if(restartDialog.isShown)
+		if(restartDialog!=null && restartDialog.isShown)
 		{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),bg_transparent);
 			restartDialog.OnGUI();

@@ -63,7 +63,7 @@ public class GameTimer : MonoBehaviour {
 		if(GamePlayScript.isGameOver)
 		{
 			Debug.Log((int)seconds);
-			GUI.Label(new Rect(Utils.getX(270f),Utils.getY(250f),Utils.getX(100),Utils.getY(60f)),""+(int)Time.timeSinceLevelLoad);
+			GUI.Label(new Rect(Utils.getX(270f),Utils.getY(250f),Utils.getX(100),Utils.getY(60f)),""+(int)seconds);
 		}
 		else if (isComplete && !GamePlayScript.isGamePaused && !GamePlayScript.isGameOver && PlayerPrefs.GetInt("Mode") ==1 && PlayerPrefs.GetInt("MaxEarning") != 2)
 		{

@@ -116,8 +116,8 @@ public class MainMenuSceneScript : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("music",1)==1)
 		{
-			skin_mainmenu_music.button.normal.background = (Texture2D)Resources.Load(" MainMenu/sound1",typeof(Texture2D));
-			skin_mainmenu_music.button.active.background = (Texture2D)Resources.Load(" MainMenu/sound1",typeof(Texture2D));
+			skin_mainmenu_music.button.normal.background = (Texture2D)Resources.Load("Main Menu/sound1",typeof(Texture2D));
+			skin_mainmenu_music.button.active.background = (Texture2D)Resources.Load("Main Menu/sound1",typeof(Texture2D));
 		}
 		else
 		{
@@ -132,8 +132,8 @@ public class MainMenuSceneScript : MonoBehaviour {
 		}
 		else
 		{
-			skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load(" MainMenu/sound1",typeof(Texture2D));
-			skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load(" MainMenu/sound1",typeof(Texture2D));
+			skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load("Main Menu/sound1",typeof(Texture2D));
+			skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load("Main Menu/sound1",typeof(Texture2D));
 			
 		}
 		
@@ -225,7 +225,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 			if(Mybutton.HitChecker(MoreButton))
 			{
 				
-				Application.OpenURL("market://details?id="+ AdNetworkID_Android.MORE_APPS_URL);
+				Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
 				
 			}
 			

@@ -74,7 +74,7 @@ public class JobTests : GameTest
 	public void MoreGamesOpensTheMarket()
 	{
 		Do("tap MoreButton");
-		Assert.True(Logged("Application.OpenURL market://details?id=" + AdNetworkID_Android.MORE_APPS_URL));
+		Assert.True(Logged("Application.OpenURL " + AdNetworkID_Android.MORE_APPS_URL));
 	}
 
 	[Fact]
@@ -254,11 +254,14 @@ public class JobTests : GameTest
 	[Fact]
 	public void AfterTheLevelItsButtonsLoadTheNextSameOrMenu()
 	{
-		foreach (var (ending, button, scene) in new[] { (1, "OverNX", 5), (1, "OverRS", 4), (1, "OverMM", 0), (1, "Ok", 5), (2, "timeupRS", 4), (2, "timeupMM", 0) })
+		// After time up the pause sprite stays, and its dialog's restart and main menu leave the level too.
+		foreach (var (ending, buttons, scene) in new[] { (1, "OverNX", 5), (1, "OverRS", 4), (1, "OverMM", 0), (1, "Ok", 5), (2, "timeupRS", 4), (2, "timeupMM", 0), (2, "PauseButton restart", 4), (2, "PauseButton mainmenu", 0) })
 		{
 			Program.Start();
 			Open(4);
-			Do("send Main Camera SetGameOverWithCrash " + ending, "tap " + button, "wait 0.02");
+			Do("send Main Camera SetGameOverWithCrash " + ending);
+			foreach (var button in buttons.Split(' ')) Do("tap " + button);
+			Do("wait 0.02");
 			Assert.Equal(scene, Application.loadedLevel);
 			Assert.Equal(1, Time.timeScale);
 		}
