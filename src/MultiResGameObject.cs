@@ -23,8 +23,8 @@ public class MultiResGameObject : MonoBehaviour {
 		if(MultiresPosition){
 			// Scales the x position by the same aspect factor, so objects spread horizontally on
 			// wider screens.
-			float y_new = transform.localPosition.x*480/800*x_current/y_current;	
-			transform.localPosition = new Vector3(y_new,transform.localPosition.y,transform.localPosition.z);
+			float x_new = transform.localPosition.x*480/800*x_current/y_current;	
+			transform.localPosition = new Vector3(x_new,transform.localPosition.y,transform.localPosition.z);
 		}
 	}
 }

@@ -27,8 +27,8 @@ public class MultiresolutionObject : MonoBehaviour {
 		// Applies the same aspect correction as MultiResGameObject: for 800x480 the factor is
 		// exactly 1, so the layout is unchanged.
 		transform.localScale = new Vector3(x_scale_actual_multi,transform.localScale.y,transform.localScale.z);
-			float y_new = transform.localPosition.x*480/800*x_current/y_current;	
-			transform.localPosition = new Vector3(y_new,transform.localPosition.y,transform.localPosition.z);
+			float x_new = transform.localPosition.x*480/800*x_current/y_current;	
+			transform.localPosition = new Vector3(x_new,transform.localPosition.y,transform.localPosition.z);
 		
 	}
 	
@@ -36,7 +36,7 @@ public class MultiresolutionObject : MonoBehaviour {
 	{
 		// Repositions only x, using the live screen size; calling it repeatedly scales the
 		// position again each time.
-		float y_new = obj.transform.localPosition.x*480/800*Screen.width/Screen.height;
-		obj.transform.localPosition = new Vector3(y_new,obj.transform.localPosition.y,obj.transform.localPosition.z);
+		float x_new = obj.transform.localPosition.x*480/800*Screen.width/Screen.height;
+		obj.transform.localPosition = new Vector3(x_new,obj.transform.localPosition.y,obj.transform.localPosition.z);
 	}
 }
