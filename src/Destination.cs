@@ -48,7 +48,6 @@ public class Destination : MonoBehaviour {
 		GetTheCarPassengers ();
 		
 		passemger = GameObject.Find ("passengerEnd");
-		layerMask = layerMask;
 		startDetection=false;
 		start = Time.time;
 		loading1 = (Texture2D) Resources.Load("GamePlay/loading1",typeof(Texture2D));

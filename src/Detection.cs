@@ -9,7 +9,7 @@ using System.Collections;
 public class Detection : MonoBehaviour {
 	public bool displaybar = true;
 
-	public UnityEngine.AudioClip taxi_sound;
+	public AudioClip taxi_sound;
 
 	public bool startDetection = false;
 	public float start;
@@ -50,7 +50,6 @@ public class Detection : MonoBehaviour {
 		PInsideTheCar = new GameObject[PassengersInsideTheCar.transform.childCount];
 		GetTheCarPassengers ();
 		StartPosition = transform.position;
-		layerMask = layerMask;
 		startDetection=false;
 		start = Time.time;
 		loading1 = (Texture2D) Resources.Load("GamePlay/loading1",typeof(Texture2D));
@@ -214,7 +213,7 @@ public class Detection : MonoBehaviour {
 		}
 
     }
-    System.Collections.IEnumerator Waitforme(float tim)
+    IEnumerator Waitforme(float tim)
     { yield return new WaitForSeconds(tim);
 		Time.timeScale = 1;
 	}

@@ -31,7 +31,7 @@ public class Detectioncustom : MonoBehaviour {
 					Passengers.transform.animation.Play();
 					Passengers.transform.animation["walking animation"].speed=3.8f;
 					// 0.2 units/s over 8 seconds moves the passengers about 1.6 units.
-					Passengers.transform.transform.Translate (0,0,0.2f*Time.deltaTime);
+					Passengers.transform.Translate (0,0,0.2f*Time.deltaTime);
 					
 				}
 				

@@ -263,7 +263,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 					
 					if(hit.collider.gameObject == steering)//Check if it hits any objects
 					{
-						PlayerPrefs.SetInt("steering",(int)0);
+						PlayerPrefs.SetInt("steering",0);
 						disableButtons = false;
 						drivingstyle.SetActive(false);
 						audio.PlayOneShot(sound_touch);
@@ -271,7 +271,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 					
 					if(hit.collider.gameObject == tilt)//Check if it hits any objects
 					{
-						PlayerPrefs.SetInt("steering",(int)1);
+						PlayerPrefs.SetInt("steering",1);
 						disableButtons = false;
 						drivingstyle.SetActive(false);
 						audio.PlayOneShot(sound_touch);
